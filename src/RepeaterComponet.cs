@@ -14,11 +14,6 @@ namespace ralmeVio.Components
         Records
     }
 
-    public class PagingRepeaterPageChangedEventArgs : EventArgs
-    {
-        public int NewPageIndex;
-    }
-
     public delegate void PagingRepeaterPageChangedEventHandler(Object sender, PagingRepeaterPageChangedEventArgs e);
 
     public enum PagingType
