@@ -67,9 +67,9 @@ namespace ralmeVio.Components
         // with the SelectedItem Template if needed
         protected override void InitializeItem(System.Web.UI.WebControls.RepeaterItem item)
         {
-            // Header, footer and separator items have ItemIndex -1, so setting SelectedIndex to -1
-            // also matches them.
-            if (item.ItemIndex == SelectedIndex)
+            // Only a data row can be the selected one; header, footer and separator items have
+            // ItemIndex -1.
+            if (item.ItemIndex == SelectedIndex && (item.ItemType == System.Web.UI.WebControls.ListItemType.Item || item.ItemType == System.Web.UI.WebControls.ListItemType.AlternatingItem))
             {
                 // With no selected template, the selected item is rendered like any other item.
                 if (selectedItemTemplate != null)
