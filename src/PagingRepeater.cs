@@ -877,7 +877,7 @@ namespace ralmeVio.Components
                 {
                     if (httpRequest.QueryString.Count == 0)
                     {
-                        url += string.Format("?{0}={1}", queryStringKey, newQueryStringValue);
+                        url += string.Format("{0}={1}", queryStringKey, newQueryStringValue);
                     }
                     else
                     {
@@ -917,7 +917,7 @@ namespace ralmeVio.Components
                     {
                         if (httpRequest.QueryString.Count == 0)
                         {
-                            url += string.Format("?{0}={1}", itemToUpdate.Key, itemToUpdate.Value);
+                            url += string.Format("{0}={1}", itemToUpdate.Key, itemToUpdate.Value);
                         }
                         else
                         {
