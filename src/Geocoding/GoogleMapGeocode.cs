@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web;
 using System.Xml.Linq;
 
@@ -48,12 +49,11 @@ namespace ralmeVio.Components.Geocoding
                                 if (xLocation != null)
                                 {
                                     XElement xlat = xLocation.Element("lat");
-                                    // Convert.ToDecimal uses the current culture, so under a
-                                    // culture with a decimal comma a value like "40.7" parses
-                                    // incorrectly or throws.
-                                    if (xlat != null) lat = Convert.ToDecimal(xlat.Value);
+                                    // The service always writes a decimal point, whatever the
+                                    // server's culture.
+                                    if (xlat != null) lat = Convert.ToDecimal(xlat.Value, CultureInfo.InvariantCulture);
                                     XElement xlon = xLocation.Element("lng");
-                                    if (xlon != null) lng = Convert.ToDecimal(xlon.Value);
+                                    if (xlon != null) lng = Convert.ToDecimal(xlon.Value, CultureInfo.InvariantCulture);
                                 }
                             }
                         }
