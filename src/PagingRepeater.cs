@@ -948,7 +948,8 @@ namespace ralmeVio.Components
         {
             foreach (string acceptedPageSize in PageSizesData)
             {
-                if (acceptedPageSize.Equals(pageSize))
+                // An entry may be "value@label"; only its value is compared.
+                if (acceptedPageSize.Split('@')[0].Equals(pageSize))
                     return true;
             }
 

@@ -47,6 +47,10 @@ namespace ralmeVio.Components.Tests
             string unknownSize = Site.Get("Default.aspx", "Page=2&PageSize=7");
             Assert.Equal("45 Birch Way", Site.Texts(unknownSize, "qrow")[0]);
             Assert.Equal(5, Site.Texts(unknownSize, "qrow").Length);
+
+            // An entry "10@Ten" accepts PageSize=10.
+            string labelled = Site.Get("PageSizeLabels.aspx", "Page=2&PageSize=10");
+            Assert.Equal(Enumerable.Range(11, 10).Select(n => n.ToString()), Site.Texts(labelled, "item"));
         }
 
         [Fact]
