@@ -267,8 +267,8 @@ namespace ralmeVio.Components
                     if (!String.IsNullOrEmpty(PageQueryStringPaging) && IsNumeric(PageQueryStringPaging))
                     {
                         // Query string page numbers are 1-based and the index is 0-based. For
-                        // example, Page=3 becomes index 2.
-                        RaisePostBackEvent(String.Format("{0},{1},{2}", NewPageSizePostback, PageSizeQueryStringPaging, (int.Parse(PageQueryStringPaging) - 1)));
+                        // example, Page=3 becomes index 2, and Page=0 index 0.
+                        RaisePostBackEvent(String.Format("{0},{1},{2}", NewPageSizePostback, PageSizeQueryStringPaging, Math.Max(int.Parse(PageQueryStringPaging) - 1, 0)));
                     }
                     else
                         RaisePostBackEvent(String.Format("{0},{1}", NewPageSizePostback, PageSizeQueryStringPaging));
@@ -276,7 +276,7 @@ namespace ralmeVio.Components
                 else if (!String.IsNullOrEmpty(PageQueryStringPaging) && IsNumeric(PageQueryStringPaging))
                 {
                     // With no valid size, only the page index is raised, as a bare number.
-                    RaisePostBackEvent(String.Format("{0}", (int.Parse(PageQueryStringPaging) - 1)));
+                    RaisePostBackEvent(String.Format("{0}", Math.Max(int.Parse(PageQueryStringPaging) - 1, 0)));
                 }
             }
         }
@@ -765,10 +765,9 @@ namespace ralmeVio.Components
                 // The marker must not occur anywhere else in the URL, or that part would also be
                 // turned into script.
                 const string selectedValueMarker = "@@@";
-                // This removes the literal "Page=<current page>" pair, so a new page size does not
-                // keep the old page number. The pair is matched as text, so it must match the
-                // query string exactly.
-                string url = UpdateQueryStringItem(HttpContext.Current.Request, PageSizeQueryStringParam, selectedValueMarker).Replace(string.Format("{0}={1}", PageQueryStringParam, CurrentPage), "");
+                // This removes the "Page=<current page>" pair, so a new page size does not keep the
+                // old page number. The pair must match a whole parameter of the query string.
+                string url = Regex.Replace(UpdateQueryStringItem(HttpContext.Current.Request, PageSizeQueryStringParam, selectedValueMarker), string.Format("(?<=[?&]){0}={1}(?=&|$)", Regex.Escape(PageQueryStringParam), CurrentPage), "");
                 // The marker is replaced only after JavaScript string encoding, so the inserted
                 // concatenation is not escaped. The marker stays plain text through both the URL
                 // build and the encoding step.
@@ -908,7 +907,7 @@ namespace ralmeVio.Components
                     }
                     else
                     {
-                        url = Regex.Replace(url, Regex.Escape(previousQueryParam), newQueryParam, RegexOptions.IgnoreCase);
+                        url = Regex.Replace(url, Regex.Escape(previousQueryParam), newQueryParam.Replace("$", "$$"), RegexOptions.IgnoreCase);
                     }
                 }
                 else

@@ -31,8 +31,7 @@ namespace ralmeVio.Components
 
 
         /// <summary>
-        /// The attribute declares "General" as the default, but the getter returns an empty string
-        /// when the value is unset.
+        /// Unset, it is "General", the default that the attribute declares.
         /// </summary>
         [Localizable(true), DefaultValue("General")]
         public string ScreenId
@@ -44,7 +43,7 @@ namespace ralmeVio.Components
                     return (string)this.ViewState["ScreenId"];
                 }
                 else
-                    return string.Empty;
+                    return "General";
             }
             set
             {
@@ -90,7 +89,7 @@ namespace ralmeVio.Components
                     return (string)this.ViewState["ScreenId"];
                 }
                 else
-                    return string.Empty;
+                    return "General";
             }
             set
             {
@@ -132,7 +131,7 @@ namespace ralmeVio.Components
                     return (string)this.ViewState["ScreenId"];
                 }
                 else
-                    return string.Empty;
+                    return "General";
             }
             set
             {
@@ -173,7 +172,7 @@ namespace ralmeVio.Components
                     return (string)this.ViewState["ScreenId"];
                 }
                 else
-                    return string.Empty;
+                    return "General";
             }
             set
             {
@@ -211,7 +210,7 @@ namespace ralmeVio.Components
                     return (string)this.ViewState["ScreenId"];
                 }
                 else
-                    return string.Empty;
+                    return "General";
             }
             set
             {
