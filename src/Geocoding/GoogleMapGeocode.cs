@@ -20,11 +20,10 @@ namespace ralmeVio.Components.Geocoding
 
         public static ISpatialCoordinate GetCoordinates(string address, string key, string googleUri, string outputType)
         {
-            var webClient = new System.Net.WebClient();
             Uri requestUri = GetGeocodeUri(address, key, googleUri, outputType);
             decimal lat = 0, lng = 0;
             // The document is fetched synchronously, and a network or parse error propagates to
-            // the caller. The webClient created above is not used.
+            // the caller.
             XDocument xDoc = XDocument.Load(requestUri.ToString());
 
             XElement xRoot = xDoc.Element("GeocodeResponse");
