@@ -81,7 +81,7 @@ namespace ralmeVio.Components {
 					// Data items are only available during a bind to a CustomDataSource; on a
 					// postback restore dataItem stays null.
 					if (DataSource != null && DataSource is CustomDataSource) {
-						dataItem = (((CustomDataSource) DataSource))[item.ItemIndex];
+						dataItem = ((CustomDataSource) DataSource)[item.ItemIndex];
 					}
 				} catch (System.Exception ex) {
 					ObjectDumper.Error(ex);

@@ -145,8 +145,7 @@ namespace ralmeVio.Components
             get
             {
                 // Empty entries, such as a trailing comma, are dropped.
-                string[] pageSizes = PageSizes.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                return pageSizes;
+                return PageSizes.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
 
@@ -563,7 +562,7 @@ namespace ralmeVio.Components
 
 
             // This holds the numeric page repeater in NumericPages mode, and a spacer otherwise.
-            Control rptJumpToPage = new Control();
+            Control rptJumpToPage;
             if (PagerStyle.Mode == PagerMode.NumericPages)
             {
                 rptJumpToPage = new Repeater();
@@ -939,8 +938,7 @@ namespace ralmeVio.Components
 
             text = text.Trim();
             // Only unsigned digit strings match, so a negative or signed number is never accepted.
-            bool result = Regex.IsMatch(text, @"^\d+$");
-            return result;
+            return Regex.IsMatch(text, @"^\d+$");
         }
 
         private bool AcceptedPageSize(string pageSize)

@@ -20,8 +20,7 @@ namespace ralmeVio.Components
             base.AddAttributesToRender(writer);
             if (RenderUplevel)
             {
-                string clientID = this.ClientID;
-                this.Page.ClientScript.RegisterExpandoAttribute(clientID, "screenid",
+                this.Page.ClientScript.RegisterExpandoAttribute(this.ClientID, "screenid",
                                                                 ScreenId);
             }
 
@@ -69,8 +68,7 @@ namespace ralmeVio.Components
             base.AddAttributesToRender(writer);
             if (RenderUplevel)
             {
-                string clientID = this.ClientID;
-                this.Page.ClientScript.RegisterExpandoAttribute(clientID, "screenid",
+                this.Page.ClientScript.RegisterExpandoAttribute(this.ClientID, "screenid",
                                                                 ScreenId);
             }
 
@@ -113,8 +111,7 @@ namespace ralmeVio.Components
             base.AddAttributesToRender(writer);
             if (RenderUplevel)
             {
-                string clientID = this.ClientID;
-                this.Page.ClientScript.RegisterExpandoAttribute(clientID, "screenid",
+                this.Page.ClientScript.RegisterExpandoAttribute(this.ClientID, "screenid",
                                                                 ScreenId);
             }
 
@@ -154,8 +151,7 @@ namespace ralmeVio.Components
             base.AddAttributesToRender(writer);
             if (RenderUplevel)
             {
-                string clientID = this.ClientID;
-                this.Page.ClientScript.RegisterExpandoAttribute(clientID, "screenid",
+                this.Page.ClientScript.RegisterExpandoAttribute(this.ClientID, "screenid",
                                                                 ScreenId);
             }
 
@@ -194,8 +190,7 @@ namespace ralmeVio.Components
             base.AddAttributesToRender(writer);
             if (RenderUplevel)
             {
-                string clientID = this.ClientID;
-                this.Page.ClientScript.RegisterExpandoAttribute(clientID, "screenid",
+                this.Page.ClientScript.RegisterExpandoAttribute(this.ClientID, "screenid",
                                                                 ScreenId);
             }
         }
