@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 namespace ralmeVio.Components
 {
     /// <summary>
-    /// Email Inher
+    /// E-mail text box: a RegExprTextBoxCallout whose pattern is fixed to e-mail addresses.
     /// </summary>
     public class EmailTextBoxValidator : RegExprTextBoxCallout
     {

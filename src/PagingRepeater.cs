@@ -592,7 +592,7 @@ namespace ralmeVio.Components
 
         private void RenderNavigation(HtmlTextWriter writer)
         {
-            System.Diagnostics.Debug.WriteLine("RenderNextPrev()");
+            System.Diagnostics.Debug.WriteLine("RenderNavigation()");
             HtmlGenericControl divNav = new HtmlGenericControl(PagerStyle.NavigationContainerTagType);
             AddStyleAttribute(divNav, PagerStyle.NavigationContainerStyleType, PagerStyle.NavigationContainerStyle);
             HtmlGenericControl divShowing = new HtmlGenericControl(PagerStyle.ShowingResultsContainerTagType);

@@ -6,7 +6,7 @@ using System.Security.Permissions;
 namespace ralmeVio.Components
 {
     /// <summary>
-    /// only to allow to pass in fromtabid
+    /// Only to allow passing in a ScreenId.
     /// </summary>
     public class TabRangeValidator : RangeValidator
     {
@@ -56,7 +56,7 @@ namespace ralmeVio.Components
     }
 
     /// <summary>
-    /// /only to allow to pass in fromtabid
+    /// Only to allow passing in a ScreenId.
     /// </summary>
     public class TabRegularExpressionValidator : RegularExpressionValidator
     {
@@ -98,7 +98,7 @@ namespace ralmeVio.Components
     }
 
     /// <summary>
-    /// only to allow to pass in fromtabid
+    /// Only to allow passing in a ScreenId.
     /// </summary>
     public class TabCompareValidator : CompareValidator
     {
@@ -138,7 +138,7 @@ namespace ralmeVio.Components
     }
 
     /// <summary>
-    /// only to allow to pass in fromtabid
+    /// Only to allow passing in a ScreenId.
     /// </summary>
 
     public class TabCustomValidator : CustomValidator
@@ -178,7 +178,7 @@ namespace ralmeVio.Components
     }
 
     /// <summary>
-    /// only to allow to pass in fromtabid
+    /// Only to allow passing in a ScreenId.
     /// </summary>
     public class TabRequiredFieldValidator : RequiredFieldValidator
     {
